@@ -2,6 +2,16 @@ using System;
 
 namespace Undying.Service
 {
+    public enum CodyAffectionEventName
+    {
+        None
+    }
+
+    public enum CodyChangeAffectionInformType
+    {
+        None
+    }
+
     /// <summary>
     /// Every wrapper except the option-reduce count is a no-op when unhooked.
     /// </summary>

@@ -35,4 +35,25 @@ namespace Undying.Service
         GameOver,
         EndingSpecial
     }      
+
+    public enum MemberType
+    {
+        Anling,
+        Cody
+    }
+
+    public enum GameOverReason
+    {
+        None
+    }
+
+    public enum EndGameType
+    {
+        None
+    }
+
+    public enum GameModeType
+    {
+        None
+    }
 }

@@ -4,6 +4,16 @@ using Object = UnityEngine.Object;
 
 namespace Undying.Service
 {
+    public enum QTEType
+    {
+        None
+    }
+
+    public enum QTEState
+    {
+        None
+    }
+
     /// <summary>
     /// Only CheckQteState tolerates a missing implementation; it warns and reports None, while the
     /// other calls throw.

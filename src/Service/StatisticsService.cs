@@ -15,6 +15,11 @@ namespace Undying.Service
         Cody_Dinor_Rain
     }
 
+    public enum StatisticalDataType
+    {
+        None
+    }
+
     /// <summary>
     /// Record hooks; every call throws when the statistics system has not registered its
     /// implementation.

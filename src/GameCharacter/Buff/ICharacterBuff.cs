@@ -1,0 +1,6 @@
+namespace Undying.GameCharacter.Buff
+{
+    public interface ICharacterBuff
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Undying.GameCharacter
+{
+    public interface ICharacter
+    {
+    }
+}

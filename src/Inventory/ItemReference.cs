@@ -1,0 +1,6 @@
+namespace Undying.Inventory
+{
+    public class ItemReference
+    {
+    }
+}

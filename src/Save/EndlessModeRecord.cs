@@ -1,0 +1,6 @@
+namespace Undying.Save
+{
+    public class EndlessModeRecord
+    {
+    }
+}

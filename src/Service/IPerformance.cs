@@ -1,0 +1,6 @@
+namespace Undying.Service
+{
+    public interface IPerformance
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Undying.Utility
+{
+    public interface IInputDeviceChangeListener
+    {
+    }
+}

@@ -1,0 +1,15 @@
+namespace Undying.Utility
+{
+    public enum InputDeviceModel
+    {
+        PC,
+        Xbox,
+        PS,
+        Switch
+    }
+
+    public enum MainPlayerInputActionType
+    {
+        None
+    }
+}
