@@ -40,9 +40,8 @@ namespace Undying.Service
         [RuntimeInitializeOnLoadMethod(RuntimeInitializeLoadType.SubsystemRegistration)]
         private static void Reload()
         {
-            // Reading PlayerInput here creates the instance when none exists, so this branch
-            // always runs and then builds and disposes a fresh one.
-            if (PlayerInput != null)
+            // Tests the field, not the property, whose getter would create an instance to dispose.
+            if (_playerInput != null)
             {
                 PlayerInput.Dispose();
                 PlayerInput.Disable();

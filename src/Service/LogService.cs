@@ -48,11 +48,10 @@ namespace Undying.Service
 
         public static void LogError(string content, params LogLabelType[] labels)
         {
-            // The fallback writes through Debug.Log, so without a registered implementation errors
-            // appear as ordinary log entries.
+            // With no implementation registered, the error goes to the Unity console as an error.
             if (LogErrorImpl == null)
             {
-                Debug.Log(content);
+                Debug.LogError(content);
                 return;
             }
 
