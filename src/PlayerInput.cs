@@ -11,9 +11,23 @@ public class PlayerInput : IDisposable
     /// </summary>
     public static int DisposedCount { get; private set; }
 
+    private bool _disposed;
+
     public bool Disabled { get; private set; }
 
-    public void Dispose() => DisposedCount++;
+    public void Dispose()
+    {
+        _disposed = true;
+        DisposedCount++;
+    }
 
-    public void Disable() => Disabled = true;
+    /// <summary>
+    /// A disposed wrapper has no input asset left to disable.
+    /// </summary>
+    public void Disable()
+    {
+        if (_disposed)
+            throw new ObjectDisposedException(nameof(PlayerInput));
+        Disabled = true;
+    }
 }

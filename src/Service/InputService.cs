@@ -40,11 +40,12 @@ namespace Undying.Service
         [RuntimeInitializeOnLoadMethod(RuntimeInitializeLoadType.SubsystemRegistration)]
         private static void Reload()
         {
-            // Tests the field, not the property, whose getter would create an instance to dispose.
+            // Tests the field, not the property, whose getter would create an instance to dispose;
+            // disables the asset before disposing it.
             if (_playerInput != null)
             {
-                PlayerInput.Dispose();
                 PlayerInput.Disable();
+                PlayerInput.Dispose();
                 _playerInput = null;
             }
         }
