@@ -33,7 +33,6 @@ public class SleepService : MonoBehaviour
     /// Returns the predicted effect of sleeping for the given minutes without applying it.
     /// </summary>
     public static SleepAttributeInfo PredictAttributeChangeInfo(float sleepMinutes) {
-        var info = PredictAttributeChangeInfoImpl.Invoke(sleepMinutes);
-        return info;
+        return PredictAttributeChangeInfoImpl.Invoke(sleepMinutes);
     }
 }

@@ -26,8 +26,7 @@ namespace Undying.Service
         /// </summary>
         public static Camera Get3DUICamera() {
             var uiCamTransform = Camera.main.transform.Find("3DUICamera");
-            var uiCam = uiCamTransform.GetComponent<Camera>();
-            return uiCam;
+            return uiCamTransform.GetComponent<Camera>();
         }
     }
 }
