@@ -70,7 +70,7 @@ namespace Undying.Service
             var perMinute = 24 * 60 / (19.5f * DifficultyService.GetDayRealTimeScale());
             // If _startTime is later than the current time, the uint subtraction wraps to a huge
             // value.
-            return (float)(GetGameTotalSeconds() - _startTime) / perMinute;
+            return (GetGameTotalSeconds() - _startTime) / perMinute;
 
         }
 
@@ -82,7 +82,7 @@ namespace Undying.Service
         public static void PassTime_Hour(float hour)
         {
             // Fractional hours are truncated to whole seconds; 1.5 becomes 5400.
-            PassTimeSecondsImpl.Invoke((uint)(hour * 3600));
+            PassTimeSecondsImpl.Invoke((uint)(hour * HourSeconds));
         }
 
         public static uint GetCurrentHour()
